@@ -58,10 +58,7 @@ public class JobTests
     {
         PlayerPrefs.SetInt("Open", 0);
         Play.Load("LevelScene");
-        Assert.True(Play.Object("Level1").activeSelf);
-        Assert.False(Play.Object("Lock1").activeSelf);
-        Assert.False(Play.Object("Level2").activeSelf);
-        Assert.True(Play.Object("Lock2").activeSelf);
+        Assert.Equal(new[] { true, false, false, true }, Play.Shown("Level1", "Lock1", "Level2", "Lock2"));
 
         Program.Run("click onSecLevelClick");
         Play.Frames(1);
@@ -136,20 +133,14 @@ public class JobTests
     {
         PlayerPrefs.SetInt("Win", 1);
         Play.Load("GameOver");
-        Assert.True(Play.Object("Win").activeSelf);
-        Assert.True(Play.Object("Next").activeSelf);
-        Assert.False(Play.Object("Lost").activeSelf);
-        Assert.False(Play.Object("Replay").activeSelf);
+        Assert.Equal(new[] { true, true, false, false }, Play.Shown("Win", "Next", "Lost", "Replay"));
         Program.Run("click NextButton");
         Play.FramesUntil("LevelScene");
 
         PlayerPrefs.SetInt("Win", 0);
         PlayerPrefs.SetInt("CurrentLevel", 3);
         Play.Load("GameOver");
-        Assert.True(Play.Object("Lost").activeSelf);
-        Assert.True(Play.Object("Replay").activeSelf);
-        Assert.False(Play.Object("Win").activeSelf);
-        Assert.False(Play.Object("Next").activeSelf);
+        Assert.Equal(new[] { false, false, true, true }, Play.Shown("Win", "Next", "Lost", "Replay"));
         Program.Run("click ReplayButton");
         Play.FramesUntil("level_3");
 

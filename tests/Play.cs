@@ -63,6 +63,8 @@ static class Play
     // Any object of the scene, active or not.
     public static GameObject Object(string name) => PlayerLoop.objects.First(o => o.name == name);
 
+    public static bool[] Shown(params string[] names) => names.Select(n => Object(n).activeSelf).ToArray();
+
     // A file:// promo text naming a PNG of that size.
     public static string PromoText(int width, int height)
     {
