@@ -66,8 +66,18 @@ public class GameOver : MonoBehaviour {
 
 
 
+    void OnDestroy()
+    {
+        myInterstitial.Destroy();
+    }
+
     void RequestInterstitialAd()
     {
+        // The previous native ad is released before it is replaced.
+        if (myInterstitial != null)
+        {
+            myInterstitial.Destroy();
+        }
 		myInterstitial=new InterstitialAd(ADMOB_ID.ADID.Inters_Id);
         adrequest=new AdRequest.Builder().Build();
 

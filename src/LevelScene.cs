@@ -153,8 +153,18 @@ public class LevelScene : MonoBehaviour
         ShowInterstitial();
     }
     /////////////////////////////////////////////////////////////////////////////////
+    void OnDestroy()
+    {
+        myInterstitial.Destroy();
+    }
+
     void RequestInterstitialAd()
     {
+        // The previous native ad is released before it is replaced.
+        if (myInterstitial != null)
+        {
+            myInterstitial.Destroy();
+        }
         myInterstitial = new InterstitialAd("ca-app-pub-0000000000000000/0000000000");
         adrequest = new AdRequest.Builder().Build();
         myInterstitial.LoadAd(adrequest);

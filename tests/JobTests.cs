@@ -5,6 +5,13 @@ using Xunit;
 
 public class JobTests
 {
+    // The shown interstitial is released as the next is requested, and that one as the scene closes.
+    static string ShownThenReleased(string nextScene)
+    {
+        string id = ADMOB_ID.ADID.Inters_Id;
+        return $"shown: {id}\nInterstitial ad destroyed: {id}\nInterstitial ad destroyed: {id}\nScene {nextScene}";
+    }
+
     [Fact]
     public void TheSplashFillsThenShowsThePromoAndExitAndExitOpensTheMenu()
     {
@@ -46,6 +53,7 @@ public class JobTests
         Assert.EndsWith("Banner ad shown: " + ADMOB_ID.ADID.Banner_Id, output.ToString().Trim());
 
         Program.Run("click ExitButton");
+        Assert.Contains("shown: ca-app-pub-0000000000000000/0000000000\nInterstitial ad destroyed: ca-app-pub-0000000000000000/0000000000", output.ToString());
         Program.Run("click ExitMe");
         Assert.EndsWith("Quit", output.ToString().Trim());
 
@@ -75,9 +83,10 @@ public class JobTests
         PlayerPrefs.SetInt("Open", 2);
         for (int level = 2; level > 0; level--)
         {
-            Play.Level(level);
+            StringWriter output = Play.Level(level);
             Program.Run("press MoveStick 100 200");
             Play.FramesUntil("GameOver");
+            Assert.Contains(ShownThenReleased("GameOver"), output.ToString());
             Assert.Equal(1, PlayerPrefs.GetInt("Win"));
             Assert.Equal(3, PlayerPrefs.GetInt("Open"));
         }
@@ -132,10 +141,11 @@ public class JobTests
     public void GameOverShowsTheResultAndItsButtonsLoadTheirScenes()
     {
         PlayerPrefs.SetInt("Win", 1);
-        Play.Load("GameOver");
+        StringWriter output = Play.Load("GameOver");
         Assert.Equal(new[] { true, true, false, false }, Play.Shown("Win", "Next", "Lost", "Replay"));
         Program.Run("click NextButton");
         Play.FramesUntil("LevelScene");
+        Assert.Contains(ShownThenReleased("LevelScene"), output.ToString());
 
         PlayerPrefs.SetInt("Win", 0);
         PlayerPrefs.SetInt("CurrentLevel", 3);

@@ -46,6 +46,11 @@ namespace GoogleMobileAds.Api
                 m_Loaded = false;
             }
         }
+
+        public void Destroy()
+        {
+            Console.WriteLine("Interstitial ad destroyed: " + m_AdUnitId);
+        }
     }
 
     // Prints on a change only.
