@@ -71,8 +71,7 @@ public class Ball : MonoBehaviour
             // unlocks nothing new.
             if (PlayerPrefs.GetInt("CurrentLevel") == PlayerPrefs.GetInt("Open"))
             {
-                int getnewval_ = PlayerPrefs.GetInt("CurrentLevel") + 1;
-                PlayerPrefs.SetInt("Open", getnewval_);
+                PlayerPrefs.SetInt("Open", PlayerPrefs.GetInt("CurrentLevel") + 1);
             }
             PlayerPrefs.SetInt("Win", 1);
             ShowInterstitial();
