@@ -57,27 +57,27 @@ public class BallUserControl : MonoBehaviour
     }
 
     /// <summary>
-    /// h1 picks the axis: 1 sets horizontal and 0 sets vertical. Other values change nothing.
+    /// axis 1 sets horizontal and 0 sets vertical. Other values change nothing.
     /// </summary>
-    public void NegativeValue(int h1)
+    public void NegativeValue(int axis)
     {
-        if (h1 == 1)
+        if (axis == 1)
         {
             h = -1;
         }
-        if (h1 == 0)
+        if (axis == 0)
         {
             v = -1;
         }
     }
 
-    public void PosativeValue(int h1)
+    public void PosativeValue(int axis)
     {
-        if (h1 == 1)
+        if (axis == 1)
         {
             h = 1;
         }
-        if (h1 == 0)
+        if (axis == 0)
         {
             v = 1;
         }
